@@ -42,7 +42,7 @@ public class SmoothFollow : MonoBehaviour
         currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping*Time.deltaTime);
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping*Time.deltaTime);
         // EulerAngles expects radians, so degrees are multiplied by π/180.
-        var quaternion = Quaternion.EulerAngles(0f, currentRotationAngle*0.017453292f, 0f);
+        var quaternion = Quaternion.EulerAngles(0f, currentRotationAngle*Mathf.Deg2Rad, 0f);
         transform.position = moveTarget.position;
         transform.position = transform.position - quaternion*Vector3.forward*distance;
         var position = transform.position;
