@@ -42,9 +42,9 @@ public class SmoothFollow : MonoBehaviour
         currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping*Time.deltaTime);
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping*Time.deltaTime);
         // EulerAngles expects radians, so degrees are multiplied by π/180.
-        var quaternion = Quaternion.EulerAngles(0f, currentRotationAngle*Mathf.Deg2Rad, 0f);
+        var currentRotation = Quaternion.EulerAngles(0f, currentRotationAngle*Mathf.Deg2Rad, 0f);
         transform.position = moveTarget.position;
-        transform.position = transform.position - quaternion*Vector3.forward*distance;
+        transform.position = transform.position - currentRotation*Vector3.forward*distance;
         var position = transform.position;
         position.y = currentHeight;
         transform.position = position;
