@@ -6,7 +6,7 @@ using UnityScript.Lang;
 [Serializable]
 public class HoleColliders : MonoBehaviour
 {
-    public global::UnityScript.Lang.Array colliders;
+    public UnityScript.Lang.Array colliders;
 
     public Collider terrain;
 
@@ -14,7 +14,7 @@ public class HoleColliders : MonoBehaviour
 
     public HoleColliders()
     {
-        colliders = new global::UnityScript.Lang.Array();
+        colliders = new UnityScript.Lang.Array();
     }
 
     public virtual void OnTriggerEnter(Collider other)
@@ -40,7 +40,7 @@ public class HoleColliders : MonoBehaviour
             object current = enumerator.Current;
             if (!(current is Collider))
             {
-                current = global::Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Collider));
+                current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Collider));
             }
 
             var collider = (Collider) current;
@@ -72,7 +72,7 @@ public class HoleColliders : MonoBehaviour
             object current = enumerator.Current;
             if (!(current is Collider))
             {
-                current = global::Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Collider));
+                current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Collider));
             }
 
             collider = (Collider) current;
